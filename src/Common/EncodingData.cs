@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace DataImportExport.Common
+{
+    public class EncodingInfoByDisplayNameComparer
+        : IComparer<EncodingInfo>
+    {
+        public int Compare(EncodingInfo enc1, EncodingInfo enc2)
+        {
+            return enc1.DisplayName.CompareTo(enc2.DisplayName);
+        }
+    }
+    public class EncodingData
+    {
+        public static List<EncodingInfo> GetEncodings()
+        {
+            var result = new List<EncodingInfo>();
+            result.AddRange(Encoding.GetEncodings());
+            result.Sort(new EncodingInfoByDisplayNameComparer());
+            return result;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.VisualBasic.FileIO;
+
+namespace DataImportExport
+{
+    public class CSVImportReader : IImportSource
+    {
+        private TextFieldParser sourceParser = null;
+        private string[] sourceColumns;
+        private bool firstLineIsHeader; // does first line contain columns?
+        private string[] firstLine = null; // in case first line is not columns... 
+        public CSVImportReader(TextFieldParser sourceParser, bool firstLineIsHeader)
+        {
+            this.sourceParser = sourceParser;
+            this.firstLineIsHeader = firstLineIsHeader;
+            if (this.firstLineIsHeader)
+            {
+                List<string> cols = new List<string>();
+                // duplicate column names are kept only once
+                foreach (string col in this.sourceParser.ReadFields())
+                {
+                    if (!cols.Contains(col))
+                    {
+                        cols.Add(col);
+                    }
+                }
+                this.sourceColumns = cols.ToArray();
+            }
+            else
+            {
+                this.firstLine = this.sourceParser.ReadFields();
+                this.sourceColumns = new string[this.firstLine.Length];
+                for (int i = 0; i < this.sourceColumns.Length; i++)
+                {
+                    this.sourceColumns[i] = "Column" + (i + 1);
+                }
+            }
+        }
+
+        public string[] GetColumns()
+        {
+            return this.sourceColumns;
+        }
+
+        public object[] Read()
+        {
+            if (this.firstLine == null && this.sourceParser.EndOfData)
+            {
+                return null;
+            }
+            List<string> line = new List<string>();
+            if (this.firstLine != null)
+            {
+                line.AddRange(this.firstLine);
+                this.firstLine = null;
+            }
+            else
+            {
+                string[] x = this.sourceParser.ReadFields();
+                if (x == null)
+                {
+                    return null;
+                }
+                for (int i = 0; i < Math.Min(this.sourceColumns.Length, x.Length); i++)
+                {
+                    line.Add(x[i]);
+                }
+            }
+            object[] row = line.ToArray();
+            return row;
+        }
+
+        public void Dispose()
+        {
+            this.sourceParser.Dispose();
+        }
+    }
+}
