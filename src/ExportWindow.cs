@@ -7,7 +7,7 @@ using System.Text;
 using Common;
 using System.Linq;
 using System.Data;
-using Common.DataSourceProperties;
+using static Common.DataSourceProperties;
 #endregion
 
 

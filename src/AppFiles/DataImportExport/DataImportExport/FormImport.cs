@@ -640,7 +640,7 @@ namespace DataImportExport
             MediaType type = MediaTypeHelpers.GetMediaType(this.filePath);
             SetMediaTypeDefaults(type);
 
-            if (type != MediaType.Csv)
+            if (type != MediaType.CSV)
             {
                 this.importSettings.SeparatorOptions.FixedWidth = false;
             }
@@ -755,12 +755,12 @@ namespace DataImportExport
 
             switch (type)
             {
-                case MediaType.Excel:
-                case MediaType.MSOffice:
+                case MediaType.Excel2003:
+                case MediaType.Excel2007:
                     SetExcelDefaults();
                     break;
 
-                case MediaType.Csv:
+                case MediaType.CSV:
                     SetCsvDefaults();
                     break;
             }

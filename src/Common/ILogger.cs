@@ -1,0 +1,7 @@
+namespace Common
+{
+    public interface ILogger
+    {
+        void LogMessage(string message);
+    }
+}
