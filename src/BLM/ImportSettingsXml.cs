@@ -21,7 +21,7 @@ namespace BLM
         public ImportSettingsXml()
         {
             this.FirstLineIsHeader = true;
-            this.CharacterSet = Encoding.UTF8.EncodingName;
+            this.CharacterSet = DataImportExport.Common.EncodingData.GetDisplayName(Encoding.UTF8);
             this.ImportType = ImportType.InsertAndUpdate;
             this.SeparatorOptions = new SeparatorOptions();
             this.PreviewEnabled = true;

@@ -7,13 +7,20 @@ namespace DataImportExport
 {
 	public partial class SeparatorOptionsControl : UserControl
 	{
-		private readonly Dictionary<string, string> datePattern = new Dictionary<string, string>();
-		private readonly Dictionary<string, string> decimalSeparators = new Dictionary<string, string>();
-		private readonly Dictionary<string, string> thousandsSeparators = new Dictionary<string, string>();
-
 		public SeparatorOptionsControl()
 		{
 			InitializeComponent();
+			BindFormatComboBoxes(textDelimiterComboBox, decimalSeparatorComboBox, thousandsSeparatorComboBox, dateFormatComboBox);
+		}
+
+		/// <summary>
+		/// Fills the text delimiter, decimal, thousands and date format choices; FormImport uses the same
+		/// </summary>
+		public static void BindFormatComboBoxes(ComboBox textDelimiterComboBox, ComboBox decimalSeparatorComboBox, ComboBox thousandsSeparatorComboBox, ComboBox dateFormatComboBox)
+		{
+			var datePattern = new Dictionary<string, string>();
+			var decimalSeparators = new Dictionary<string, string>();
+			var thousandsSeparators = new Dictionary<string, string>();
 
 			decimalSeparators.Add(", (Comma)", ",");
 			decimalSeparators.Add(". (Dot)", ".");

@@ -26,7 +26,7 @@ namespace Common
         }
 
         /// <summary>
-        /// An adapter over the project table's query, with a command builder for writing rows back
+        /// An adapter over the project table's query, with a command builder for writing rows back by their key
         /// </summary>
         public static DbDataAdapter CreateDataAdapter(ProjectConnectionSettings settings)
         {
@@ -36,7 +36,9 @@ namespace Common
             command.Connection = provider.GetFactory().CreateConnection();
             command.Connection.ConnectionString = settings.ConnectionString;
             DbDataAdapter adapter = provider.GetDataAdapter(command);
-            provider.GetCommandBuilder().DataAdapter = adapter;
+            DbCommandBuilder builder = provider.GetCommandBuilder();
+            builder.ConflictOption = ConflictOption.OverwriteChanges;
+            builder.DataAdapter = adapter;
             return adapter;
         }
 

@@ -21,5 +21,13 @@ namespace DataImportExport.Common
             result.Sort(new EncodingInfoByDisplayNameComparer());
             return result;
         }
+
+        /// <summary>
+        /// The name that GetEncodings gives the encoding (Mono's differs from Encoding.EncodingName)
+        /// </summary>
+        public static string GetDisplayName(Encoding encoding)
+        {
+            return Array.Find(Encoding.GetEncodings(), info => info.CodePage == encoding.CodePage).DisplayName;
+        }
     }
 }

@@ -125,11 +125,11 @@ namespace DataImportExport
                 {
                     write(row);
                     this.ExportedCount++;
-                    this.RowExported?.Invoke(this, row);
                     if (this.Parameters.ExportPictures)
                     {
                         ExportPictures(row);
                     }
+                    this.RowExported?.Invoke(this, row);
                 }
                 catch (Exception ex)
                 {

@@ -101,6 +101,7 @@ namespace DataImportExport
             this.importSettings = importSettings;
             this.userSettings = userSettings;
             InitializeComponent();
+            SeparatorOptionsControl.BindFormatComboBoxes(this.textDelimiterComboBox, this.decimalSeparatorComboBox, this.thousandsSeparatorComboBox, this.dateFormatComboBox);
 
             UpdatePaths();
             this.characterSetComboBox.DataSource = Common.EncodingData.GetEncodings();
