@@ -1,7 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using BLM;
+using Microsoft.VisualBasic.FileIO;
+using static Common.DataSourceProperties;
 
 namespace DataImportExport
 {
@@ -21,6 +28,18 @@ namespace DataImportExport
 
         private void btnExport_Click(object sender, EventArgs e)
         {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    DataExporter exporter = ExportUsers(dialog.FileName);
+                    MessageBox.Show(this, exporter.Errors.Count == 0 ? exporter.ExportedCount + " rows exported" : String.Join(Environment.NewLine, exporter.Errors), "Export");
+                }
+            }
+        }
+
+        public DataExporter ExportUsers(string fileName)
+        {
             List<User> data = new List<User>();
             data.Add(new User { Email = "\"john\"@mail.example", FirstName = "John", LastName = "Doe", Age = 23, BirthDate = DateTime.Now.AddYears(-23) });
             data.Add(new User { Email = "jane@mail.example", FirstName = "Jane", LastName = "Doe", Age = 25, BirthDate = DateTime.Now.AddYears(-25) });
@@ -39,6 +58,11 @@ namespace DataImportExport
             header.Add("Email");
             header.Add("Age");
             header.Add("BirthDate");
+
+            ExportParameters parameters = new ExportParameters { FileName = fileName, ExportHeaderRow = true, SelectedFields = header.ToArray(), FieldDelimiter = txtFieldDelimiter.Text, TextDelimiter = txtTextDelimiter.Text, MediaType = MediaTypeHelpers.GetMediaType(fileName), Encoding = Encoding.UTF8, DataRowCount = exportData.Count };
+            DataExporter exporter = new DataExporter(parameters, new TBL_ImagePropertiesRow[0], exportData.Select(fields => new DataExporterRow { Fields = fields }));
+            exporter.Export();
+            return exporter;
         }
 
         private string[] GetData(User user)
@@ -55,6 +79,18 @@ namespace DataImportExport
 
         private void btnImport_Click(object sender, EventArgs e)
         {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    List<User> users = ImportUsers(dialog.FileName);
+                    MessageBox.Show(this, users.Count + " users read: " + String.Join(", ", users.Select(user => user.FirstName + " " + user.LastName)), "Import");
+                }
+            }
+        }
+
+        public List<User> ImportUsers(string fileName)
+        {
             Dictionary<string, Type> properties = new Dictionary<string, Type>();
             Type type = typeof(User);
 
@@ -65,6 +101,29 @@ namespace DataImportExport
             }
 
             var selectedProperties = new List<string>(properties.Keys);
+
+            SchemaMapping mapping = new SchemaMapping();
+            ImportSourceAdapter source = new ImportSourceAdapter(() => new CSVImportReader(new TextFieldParser(new StreamReader(fileName)) { Delimiters = new[] { txtFieldDelimiter.Text }, HasFieldsEnclosedInQuotes = txtTextDelimiter.Text.Length > 0 }, true), mapping, null, null);
+            string[] columns = source.GetColumns();
+            foreach (string property in selectedProperties.Where(columns.Contains))
+            {
+                mapping.Add(property, Array.IndexOf(columns, property), new DataColumn(property, properties[property]), false);
+            }
+
+            List<User> users = new List<User>();
+            using (source)
+            {
+                for (object[] row = source.Read(); row != null; row = source.Read())
+                {
+                    User user = new User();
+                    foreach (SchemaMappingItem item in mapping.Items)
+                    {
+                        type.GetProperty(item.SourceColumn).SetValue(user, item.GetValueFromSourceRow(row));
+                    }
+                    users.Add(user);
+                }
+            }
+            return users;
         }
     }
 }
