@@ -1,0 +1,113 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using Xunit;
+using static Common.DataSourceProperties;
+
+namespace DataImportExport.Tests
+{
+    public class ImageExportTests
+    {
+        private static DataGridView ShowGrid(Form host, DataTable table)
+        {
+            DataGridView grid = new DataGridView { DataSource = table, Dock = DockStyle.Fill };
+            host.Controls.Add(grid);
+            host.Show();
+            return grid;
+        }
+
+        private static TBL_ImagePropertiesRow ImageField(DataSourceProperties properties, string initPath, string nameColumns)
+        {
+            properties.ReadXml(new StringReader("<DataSourceProperties><TBL_ImageProperties><DS_COLUMN_NAME>Photo</DS_COLUMN_NAME><DS_INIT_PATH>" + initPath +
+                "</DS_INIT_PATH><DS_EXPORT_NAME_COLUMNS>" + nameColumns + "</DS_EXPORT_NAME_COLUMNS></TBL_ImageProperties></DataSourceProperties>"));
+            return (TBL_ImagePropertiesRow)properties.TBL_ImageProperties.Rows[0];
+        }
+
+        private static DataTable People()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Photo");
+            table.Columns.Add("LastName");
+            table.Columns.Add("FirstName");
+            table.Columns.Add("Ext");
+            table.Rows.Add("p1.png", "Doe", "John");
+            table.Rows.Add("p2.png", "Roe", "Jane");
+            table.Rows.Add("p3.jpg", " ", "Dana");
+            return table;
+        }
+
+        [Fact]
+        public void ImageExportCopiesEachPhotoUnderItsNewNameAndMarksTheRowsItCannot()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(folder, "export");
+            Directory.CreateDirectory(target);
+            File.WriteAllText(Path.Combine(folder, "p1.png"), "photo 1");
+            File.WriteAllText(Path.Combine(folder, "p3.jpg"), "photo 3");
+            DataSourceProperties properties = new DataSourceProperties();
+            TBL_ImagePropertiesRow imageField = ImageField(properties, folder, "LastName,FirstName");
+            ExportOptions options = ExportOptions.CreateDefault(Path.Combine(target, "people.csv"));
+            options.OriginalImgDir = folder;
+            using (Form host = new Form())
+            {
+                DataGridView grid = ShowGrid(host, People());
+                bool started = false;
+                bool finished = false;
+                string missing = null;
+
+                Modal.Run(() => new ImageExport().DoExport(grid, options, "project.db", imageField, properties), forms =>
+                {
+                    dlgImageExport dialog = forms.OfType<dlgImageExport>().FirstOrDefault();
+                    foreach (OperationFinishedDialog finishedDialog in forms.OfType<OperationFinishedDialog>())
+                    {
+                        finishedDialog.Close();
+                        finished = true;
+                    }
+                    if (dialog != null && !started)
+                    {
+                        started = true;
+                        dialog.Controls.OfType<Button>().Single(button => button.Text == "Start").PerformClick();
+                    }
+                    else if (dialog != null && finished)
+                    {
+                        missing = dialog.Controls.Cast<Control>().Single(control => control.Text.StartsWith("Missing photos")).Text;
+                        dialog.Close();
+                    }
+                });
+
+                Assert.Equal(new[] { "Doe_John.png" }, Directory.GetFiles(target).Select(Path.GetFileName));
+                Assert.Equal("photo 1", File.ReadAllText(Path.Combine(target, "Doe_John.png")));
+                Assert.Equal("Doe_John.png", grid.Rows[0].Cells["Ext"].Value);
+                Assert.Equal("Failed to export Image. File could not be found", grid.Rows[1].ErrorText);
+                Assert.Equal("Failed to export Image. Values for file name are missing", grid.Rows[2].ErrorText);
+                Assert.Equal("Missing photos: 1", missing);
+                Assert.Equal(target, options.TargetImgDir);
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void NameIsMadeOfTheNamedColumnsOrIsANewGuid()
+        {
+            using (Form host = new Form())
+            {
+                DataGridView grid = ShowGrid(host, People());
+                string name;
+                string guid;
+
+                Assert.True(ImageNameCombiner.CreateAutoImageName(out name, grid.Rows[0], null, ImageField(new DataSourceProperties(), "", "LastName, FirstName"), out guid));
+                Assert.Equal("Doe_John.png", name);
+                Assert.Null(guid);
+
+                Assert.False(ImageNameCombiner.CreateAutoImageName(out name, grid.Rows[2], null, ImageField(new DataSourceProperties(), "", "LastName,FirstName"), out guid));
+
+                Assert.True(ImageNameCombiner.CreateAutoImageName(out name, grid.Rows[2], null, ImageField(new DataSourceProperties(), "", ""), out guid));
+                Assert.Equal(guid + ".jpg", name);
+                Assert.True(Guid.TryParse(guid, out Guid parsed));
+            }
+        }
+    }
+}
