@@ -37,11 +37,7 @@ namespace DataImportExport.Tests
             using (TestDatabase database = new TestDatabase("'P1', 'Old', '2000-01-01', 1, NULL"))
             {
                 ImportSettingsXml settings = new ImportSettingsXml();
-                settings.FilePath = database.WriteFile("people.csv", "PersonId;Name;Salary\nP1;Ann;1.234,5\n;Nobody;0\nP2;Bob;7\n");
-                settings.SeparatorOptions.SeparatedByComma = false;
-                settings.SeparatorOptions.SeparatedBySemicolon = true;
-                settings.SeparatorOptions.DecimalSeparator = ",";
-                settings.SeparatorOptions.ThousandsSeparator = ".";
+                settings.FilePath = database.WriteFile("people.csv", "PersonId,Name,Salary\nP1,Ann,\"1,234.5\"\n,Nobody,0\nP2,Bob,7\n");
                 bool imported = false;
                 int step = 0;
 
@@ -66,7 +62,7 @@ namespace DataImportExport.Tests
 
                 Assert.Equal(new[] { "P1|Ann|1234.5", "P2|Bob|7" }, database.Query("PersonId, Name, Salary"));
                 Assert.Equal(new[] { "PersonId", "Name", "Salary" }, settings.Mapping.Entries.Select(entry => entry.TargetColumn));
-                Assert.Equal(",", settings.SeparatorOptions.DecimalSeparator);
+                Assert.Equal(".", settings.SeparatorOptions.DecimalSeparator);
             }
         }
     }

@@ -185,15 +185,20 @@ namespace DataImportExport.Tests
             }
         }
 
+        private static DataImporter CreateImporter(TestDatabase database, string csv, SortedTarget target)
+        {
+            ImportSourceAdapter source;
+            SchemaMapping mapping = AutoMap(database, database.WriteFile("people.csv", csv), out source);
+            return new DataImporter(mapping, source, target, DataImporterActions.InsertAndUpdate);
+        }
+
         [Fact]
         public void SortedTargetGetsTheRowsInKeyOrderAndTheDelayedRowsAfterThePass()
         {
             using (TestDatabase database = new TestDatabase())
             {
-                ImportSourceAdapter source;
-                SchemaMapping mapping = AutoMap(database, database.WriteFile("people.csv", "PersonId,Name\nP3,Cy\nP1,New Ann\nP2,Bob\n"), out source);
                 SortedTarget target = new SortedTarget();
-                DataImporter importer = new DataImporter(mapping, source, target, DataImporterActions.InsertAndUpdate);
+                DataImporter importer = CreateImporter(database, "PersonId,Name\nP3,Cy\nP1,New Ann\nP2,Bob\n", target);
 
                 Assert.Equal(new[] { "Completed", "Stopped" }, Run(importer));
                 Assert.Equal(new[] { "New Ann", "Bob", "Cy" }, target.Imported);
@@ -202,15 +207,15 @@ namespace DataImportExport.Tests
             }
         }
 
-        [Fact]
-        public void CancelWhileSortingEndsTheImportAsCancelled()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CancelEndsTheImportAsCancelledWhileSortingOrReadingRows(bool sorted)
         {
             using (TestDatabase database = new TestDatabase())
             {
-                ImportSourceAdapter source;
-                SchemaMapping mapping = AutoMap(database, database.WriteFile("people.csv", "PersonId,Name\nP3,Cy\nP1,Ann\n"), out source);
-                SortedTarget target = new SortedTarget();
-                DataImporter importer = new DataImporter(mapping, source, target, DataImporterActions.InsertAndUpdate);
+                SortedTarget target = new SortedTarget { Sorted = sorted };
+                DataImporter importer = CreateImporter(database, "PersonId,Name\nP3,Cy\nP1,Ann\n", target);
                 importer.Cancel();
 
                 Assert.Equal(new[] { "Cancelled", "Stopped" }, Run(importer));
