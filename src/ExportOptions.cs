@@ -42,7 +42,7 @@ namespace DataImportExport
         public static ExportOptions CreateDefault(string filePath)
         {
             ExportOptions eo = new ExportOptions();
-            eo.CharacterSet = Encoding.Default.EncodingName;
+            eo.CharacterSet = Common.EncodingData.GetDisplayName(Encoding.Default);
             eo.FieldDelimiter = ",";
             eo.TextDelimiter = "";
             eo.FieldsToExport = new List<string>();

@@ -42,7 +42,6 @@ namespace DataImportExport
             this.importSettingsFile = importSettingsFile;
             InitializeComponent();
 
-            this.exportOptions.CharacterSet = DataImportExport.Common.EncodingData.GetDisplayName(System.Text.Encoding.Default);
             this.adapter = DBHelpers.CreateDataAdapter(projectConnectionSettings);
             this.buttonExportImages.Enabled = this.ImageFields.Length > 0;
             LoadRows();

@@ -41,7 +41,6 @@ namespace DataImportExport.Tests
                 adapter.Fill(table);
                 string fileName = Path.Combine(database.Directory, "people.csv");
                 ExportOptions options = ExportOptions.CreateDefault(fileName);
-                options.CharacterSet = DataImportExport.Common.EncodingData.GetDisplayName(Encoding.UTF8);
                 options.FieldsToExport = new List<string> { "PersonId", "Name" };
                 options.ExportHeaderRow = true;
                 options.TextDelimiter = "\"";
@@ -128,8 +127,6 @@ namespace DataImportExport.Tests
                 Directory.CreateDirectory(photos);
                 Directory.CreateDirectory(target);
                 File.WriteAllText(Path.Combine(photos, "p1.png"), "photo 1");
-                DataSourceProperties properties = new DataSourceProperties();
-                properties.ReadXml(new StringReader("<DataSourceProperties><TBL_ImageProperties><DS_COLUMN_NAME>Photo</DS_COLUMN_NAME><DS_INIT_PATH>" + photos + "</DS_INIT_PATH></TBL_ImageProperties></DataSourceProperties>"));
                 DataTable table = new DataTable();
                 table.Columns.Add("Photo");
                 table.Rows.Add("p1.png");
@@ -139,7 +136,7 @@ namespace DataImportExport.Tests
                 parameters.ExportPictures = true;
                 parameters.DataRowCount = 3;
 
-                DataExporter exporter = new DataExporter(parameters, properties.TBL_ImageProperties.Rows.Cast<TBL_ImagePropertiesRow>().ToArray(),
+                DataExporter exporter = new DataExporter(parameters, new[] { ImageExportTests.ImageField(new DataSourceProperties(), photos, "") },
                     table.Rows.Cast<DataRow>().Select(row => new DataExporterRow { Fields = new[] { row["Photo"].ToString() }, UserData = row }));
                 exporter.Export();
 

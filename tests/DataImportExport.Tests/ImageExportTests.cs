@@ -19,7 +19,7 @@ namespace DataImportExport.Tests
             return grid;
         }
 
-        private static TBL_ImagePropertiesRow ImageField(DataSourceProperties properties, string initPath, string nameColumns)
+        internal static TBL_ImagePropertiesRow ImageField(DataSourceProperties properties, string initPath, string nameColumns)
         {
             properties.ReadXml(new StringReader("<DataSourceProperties><TBL_ImageProperties><DS_COLUMN_NAME>Photo</DS_COLUMN_NAME><DS_INIT_PATH>" + initPath +
                 "</DS_INIT_PATH><DS_EXPORT_NAME_COLUMNS>" + nameColumns + "</DS_EXPORT_NAME_COLUMNS></TBL_ImageProperties></DataSourceProperties>"));

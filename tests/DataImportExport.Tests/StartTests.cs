@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -8,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using BLM;
 using Common;
-using Common.Enums;
 using Xunit;
 
 namespace DataImportExport.Tests
@@ -28,29 +25,23 @@ namespace DataImportExport.Tests
         [Fact]
         public void MainWindowShowsTheSampleProjectsRows()
         {
-            string database = Path.GetTempFileName();
-            ProjectConnectionSettings settings = new ProjectConnectionSettings { DBType = DBTypes.SQLite, ProviderName = TestDatabase.ProviderName, ConnectionString = "Data Source=" + database, QueryStrings = new[] { "SELECT * FROM [People]" } };
-            DbConnection connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection();
-            connection.ConnectionString = settings.ConnectionString;
-            connection.Open();
-            DbCommand command = connection.CreateCommand();
-            command.CommandText = File.ReadAllText(Sample("project.sql"));
-            command.ExecuteNonQuery();
-            connection.Close();
-            DataSourceProperties properties = new DataSourceProperties();
-            properties.ReadXml(Sample("DataSourceProperties.xml"));
-            ImportSettingsXml importSettings = (ImportSettingsXml)new XmlSerializer(typeof(ImportSettingsXml)).Deserialize(new StreamReader(Sample("ImportSettings.xml")));
-
-            using (MainForm form = new MainForm(settings, new ProjectSettings(), properties, importSettings, Path.GetTempFileName()))
+            using (TestDatabase database = new TestDatabase())
             {
-                form.Show();
-                DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+                database.Execute(File.ReadAllText(Sample("project.sql")));
+                DataSourceProperties properties = new DataSourceProperties();
+                properties.ReadXml(Sample("DataSourceProperties.xml"));
+                ImportSettingsXml importSettings = (ImportSettingsXml)new XmlSerializer(typeof(ImportSettingsXml)).Deserialize(new StreamReader(Sample("ImportSettings.xml")));
 
-                Assert.Equal(new[] { "P001", "P002", "P003", "P004" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["PersonId"].Value));
-                Assert.Equal("sample/people.csv", importSettings.FilePath);
-                Assert.Equal(Encoding.UTF8.CodePage, Encoding.GetEncodings().Single(encoding => encoding.DisplayName == importSettings.CharacterSet).CodePage);
+                using (MainForm form = new MainForm(database.Settings, new ProjectSettings(), properties, importSettings, Path.Combine(database.Directory, "ImportSettings.xml")))
+                {
+                    form.Show();
+                    DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+
+                    Assert.Equal(new[] { "P001", "P002", "P003", "P004" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["PersonId"].Value));
+                    Assert.Equal("sample/people.csv", importSettings.FilePath);
+                    Assert.Equal(Encoding.UTF8.CodePage, Encoding.GetEncodings().Single(encoding => encoding.DisplayName == importSettings.CharacterSet).CodePage);
+                }
             }
-            File.Delete(database);
         }
     }
 }
