@@ -111,6 +111,8 @@ namespace DataImportExport
         {
             string databasePath = DBHelpers.ExtractDatabasePathFromConnectionString(this.projectConnectionSettings.ConnectionString);
             new ImageExport().DoExport(this.dataGridView, this.exportOptions, databasePath, this.ImageFields[0], this.dataSourceProperties);
+            this.BindingContext[this.table].EndCurrentEdit();
+            this.adapter.Update(this.table);
         }
 
         private void buttonTest_Click(object sender, EventArgs e)

@@ -40,53 +40,55 @@ namespace DataImportExport.Tests
         }
 
         [Fact]
-        public void ImageExportCopiesEachPhotoUnderItsNewNameAndMarksTheRowsItCannot()
+        public void ImageExportCopiesEachPhotoUnderItsNewNameAndWritesTheNamesIntoTheDatabase()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string target = Path.Combine(folder, "export");
-            Directory.CreateDirectory(target);
-            File.WriteAllText(Path.Combine(folder, "p1.png"), "photo 1");
-            File.WriteAllText(Path.Combine(folder, "p3.jpg"), "photo 3");
-            DataSourceProperties properties = new DataSourceProperties();
-            TBL_ImagePropertiesRow imageField = ImageField(properties, folder, "LastName,FirstName");
-            ExportOptions options = ExportOptions.CreateDefault(Path.Combine(target, "people.csv"));
-            options.OriginalImgDir = folder;
-            using (Form host = new Form())
+            using (TestDatabase database = new TestDatabase())
             {
-                DataGridView grid = ShowGrid(host, People());
-                bool started = false;
-                bool finished = false;
-                string missing = null;
-
-                Modal.Run(() => new ImageExport().DoExport(grid, options, "project.db", imageField, properties), forms =>
+                database.Execute(File.ReadAllText(StartTests.Sample("project.sql")));
+                string target = Path.Combine(database.Directory, "export");
+                Directory.CreateDirectory(target);
+                File.WriteAllText(Path.Combine(database.Directory, "p001.png"), "photo 1");
+                File.WriteAllText(Path.Combine(database.Directory, "p002.png"), "photo 2");
+                File.WriteAllText(Path.Combine(database.Directory, "p003.png"), "photo 3");
+                DataSourceProperties properties = new DataSourceProperties();
+                ImageField(properties, database.Directory, "LastName,FirstName");
+                using (MainForm form = new MainForm(database.Settings, new ProjectSettings(), properties, new BLM.ImportSettingsXml(), Path.Combine(database.Directory, "ImportSettings.xml")))
                 {
-                    dlgImageExport dialog = forms.OfType<dlgImageExport>().FirstOrDefault();
-                    foreach (OperationFinishedDialog finishedDialog in forms.OfType<OperationFinishedDialog>())
-                    {
-                        finishedDialog.Close();
-                        finished = true;
-                    }
-                    if (dialog != null && !started)
-                    {
-                        started = true;
-                        dialog.Controls.OfType<Button>().Single(button => button.Text == "Start").PerformClick();
-                    }
-                    else if (dialog != null && finished)
-                    {
-                        missing = dialog.Controls.Cast<Control>().Single(control => control.Text.StartsWith("Missing photos")).Text;
-                        dialog.Close();
-                    }
-                });
+                    form.Show();
+                    DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+                    bool started = false;
+                    bool finished = false;
+                    string missing = null;
 
-                Assert.Equal(new[] { "Doe_John.png" }, Directory.GetFiles(target).Select(Path.GetFileName));
-                Assert.Equal("photo 1", File.ReadAllText(Path.Combine(target, "Doe_John.png")));
-                Assert.Equal("Doe_John.png", grid.Rows[0].Cells["Ext"].Value);
-                Assert.Equal("Failed to export Image. File could not be found", grid.Rows[1].ErrorText);
-                Assert.Equal("Failed to export Image. Values for file name are missing", grid.Rows[2].ErrorText);
-                Assert.Equal("Missing photos: 1", missing);
-                Assert.Equal(target, options.TargetImgDir);
+                    Modal.Run(() => form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(button => button.Text == "Export images...").PerformClick(), forms =>
+                    {
+                        dlgImageExport dialog = forms.OfType<dlgImageExport>().FirstOrDefault();
+                        foreach (OperationFinishedDialog finishedDialog in forms.OfType<OperationFinishedDialog>())
+                        {
+                            finishedDialog.Close();
+                            finished = true;
+                        }
+                        if (dialog != null && !started)
+                        {
+                            started = true;
+                            dialog.TargetImageDir = target;
+                            dialog.Controls.OfType<Button>().Single(button => button.Text == "Start").PerformClick();
+                        }
+                        else if (dialog != null && finished)
+                        {
+                            missing = dialog.Controls.Cast<Control>().Single(control => control.Text.StartsWith("Missing photos")).Text;
+                            dialog.Close();
+                        }
+                    });
+
+                    Assert.Equal(new[] { "Doe_John.png", "Roe_Jane.png" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(name => name));
+                    Assert.Equal("photo 1", File.ReadAllText(Path.Combine(target, "Doe_John.png")));
+                    Assert.Equal("Failed to export Image. Values for file name are missing", grid.Rows[2].ErrorText);
+                    Assert.Equal("Failed to export Image. File could not be found", grid.Rows[3].ErrorText);
+                    Assert.Equal("Missing photos: 1", missing);
+                    Assert.Equal(new[] { "P001|Doe_John.png", "P002|Roe_Jane.png", "P003|", "P004|" }, database.Query("PersonId, Ext"));
+                }
             }
-            Directory.Delete(folder, true);
         }
 
         [Fact]

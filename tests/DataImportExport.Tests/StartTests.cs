@@ -12,7 +12,7 @@ namespace DataImportExport.Tests
 {
     public class StartTests
     {
-        private static string Sample(string name)
+        internal static string Sample(string name)
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(folder, "sample")))
