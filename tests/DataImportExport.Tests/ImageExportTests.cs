@@ -47,11 +47,8 @@ namespace DataImportExport.Tests
                 database.Execute(File.ReadAllText(StartTests.Sample("project.sql")));
                 string target = Path.Combine(database.Directory, "export");
                 Directory.CreateDirectory(target);
-                File.WriteAllText(Path.Combine(database.Directory, "p001.png"), "photo 1");
-                File.WriteAllText(Path.Combine(database.Directory, "p002.png"), "photo 2");
-                File.WriteAllText(Path.Combine(database.Directory, "p003.png"), "photo 3");
                 DataSourceProperties properties = new DataSourceProperties();
-                ImageField(properties, database.Directory, "LastName,FirstName");
+                ImageField(properties, StartTests.Sample("photos"), "LastName,FirstName");
                 using (MainForm form = new MainForm(database.Settings, new ProjectSettings(), properties, new BLM.ImportSettingsXml(), Path.Combine(database.Directory, "ImportSettings.xml")))
                 {
                     form.Show();
@@ -82,7 +79,7 @@ namespace DataImportExport.Tests
                     });
 
                     Assert.Equal(new[] { "Doe_John.png", "Roe_Jane.png" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(name => name));
-                    Assert.Equal("photo 1", File.ReadAllText(Path.Combine(target, "Doe_John.png")));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(StartTests.Sample("photos"), "p001.png")), File.ReadAllBytes(Path.Combine(target, "Doe_John.png")));
                     Assert.Equal("Failed to export Image. Values for file name are missing", grid.Rows[2].ErrorText);
                     Assert.Equal("Failed to export Image. File could not be found", grid.Rows[3].ErrorText);
                     Assert.Equal("Missing photos: 1", missing);
