@@ -203,6 +203,9 @@ namespace DataImportExport
 			options.SeparatedBySemicolon = separatorSemicolonCheckBox.Checked;
 			options.SeparatedBySpace = separatorSpaceCheckBox.Checked;
 			options.SeparatedByTab = separatorTabCheckBox.Checked;
+			options.TrimWhiteSpaces = trimWhiteSpaceCheckBox.Checked;
+			options.OtherSeparator = separatorOtherTextBox.Text;
+			options.FixedWidth = FixedWidthRadioButton.Checked;
 		}
 
 		

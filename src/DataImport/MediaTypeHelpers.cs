@@ -12,6 +12,7 @@ namespace DataImportExport
                 case ".XLS":
                     mediaType = MediaType.Excel2003;
                     break;
+                case ".XLSX":
                 case ".XLSB":
                     mediaType = MediaType.Excel2007;
                     break;

@@ -9,6 +9,7 @@ namespace DataImportExport
     {
         private TextFieldParser sourceParser = null;
         private string[] sourceColumns;
+        private int[] sourceFieldIndexes; // the field of each column in a line
         private bool firstLineIsHeader; // does first line contain columns?
         private string[] firstLine = null; // in case first line is not columns... 
         public CSVImportReader(TextFieldParser sourceParser, bool firstLineIsHeader)
@@ -18,8 +19,9 @@ namespace DataImportExport
             if (this.firstLineIsHeader)
             {
                 List<string> cols = new List<string>();
-                // duplicate column names are kept only once
-                foreach (string col in this.sourceParser.ReadFields())
+                // duplicate column names are kept only once, and so are their fields
+                string[] header = this.sourceParser.ReadFields();
+                foreach (string col in header)
                 {
                     if (!cols.Contains(col))
                     {
@@ -27,6 +29,7 @@ namespace DataImportExport
                     }
                 }
                 this.sourceColumns = cols.ToArray();
+                this.sourceFieldIndexes = cols.Select(col => Array.IndexOf(header, col)).ToArray();
             }
             else
             {
@@ -36,6 +39,7 @@ namespace DataImportExport
                 {
                     this.sourceColumns[i] = "Column" + (i + 1);
                 }
+                this.sourceFieldIndexes = Enumerable.Range(0, this.sourceColumns.Length).ToArray();
             }
         }
 
@@ -63,9 +67,9 @@ namespace DataImportExport
                 {
                     return null;
                 }
-                for (int i = 0; i < Math.Min(this.sourceColumns.Length, x.Length); i++)
+                for (int i = 0; i < this.sourceColumns.Length && this.sourceFieldIndexes[i] < x.Length; i++)
                 {
-                    line.Add(x[i]);
+                    line.Add(x[this.sourceFieldIndexes[i]]);
                 }
             }
             object[] row = line.ToArray();

@@ -21,6 +21,7 @@ namespace DataImportExport
             CultureInfo currentCI = CultureInfo.InstalledUICulture;
             NumberFormatInfo nfi = (NumberFormatInfo)currentCI.NumberFormat.Clone();
             nfi.NumberDecimalSeparator = ".";
+            nfi.NumberGroupSeparator = ",";
             string input = "150,000";
             // The input value uses the group separator.
             decimal newValue = decimal.Parse(input, nfi);

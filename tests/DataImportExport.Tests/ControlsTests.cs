@@ -16,13 +16,15 @@ namespace DataImportExport.Tests
         }
 
         [Fact]
-        public void RulerClickAddsOrRemovesAPointAndIgnoresClicksPastTheLineEnd()
+        public void RulerClickAddsOrRemovesAPointAndIgnoresClicksPastTheLineEndOrBeforeItIsSet()
         {
             using (Form host = new Form())
             {
                 ClickableRuler ruler = new ClickableRuler { Dock = DockStyle.Top, Height = 28 };
                 host.Controls.Add(ruler);
                 host.Show();
+                ruler.ClickAt(10);
+                Assert.Empty(ruler.Points);
                 ruler.Points = new List<int> { 20 };
 
                 ruler.ClickAt(10);
@@ -58,7 +60,7 @@ namespace DataImportExport.Tests
         }
 
         [Fact]
-        public void SeparatorOptionsComeBackAsSetAndSemicolonIsTheDelimiterWhenNoneIsChosen()
+        public void SeparatorOptionsComeBackAsSetAndAreSavedAndSemicolonIsTheDelimiterWhenNoneIsChosen()
         {
             using (Form host = new Form())
             {
@@ -73,6 +75,9 @@ namespace DataImportExport.Tests
                 Assert.Equal(new object[] { false, true, true, "|", true, ",", ".", "dd/MM/yyyy", "" },
                     new object[] { read.SeparatedByComma, read.SeparatedByTab, read.SeparatedByOther, read.OtherSeparator, read.TrimWhiteSpaces, read.DecimalSeparator, read.ThousandsSeparator, read.DateFormat, read.TextDelimiter });
                 Assert.Equal(new[] { "\t", "|" }, control.FieldDelimiters);
+                SeparatorOptions saved = new SeparatorOptions { FixedWidth = true };
+                control.SaveOptions(saved);
+                Assert.Equal(new object[] { "|", true, false }, new object[] { saved.OtherSeparator, saved.TrimWhiteSpaces, saved.FixedWidth });
 
                 control.SetOptions(new SeparatorOptions { SeparatedByComma = false });
                 Assert.Equal(new[] { ";" }, control.FieldDelimiters);

@@ -60,6 +60,13 @@ namespace DataImportExport.Tests
         }
 
         [Fact]
+        public void FileExtensionChoosesTheMediaType()
+        {
+            Assert.Equal(new[] { MediaType.CSV, MediaType.Excel2003, MediaType.Excel2007, MediaType.Excel2007, MediaType.Access },
+                new[] { "a.csv", "a.xls", "a.xlsx", "a.xlsb", "a.mdb" }.Select(MediaTypeHelpers.GetMediaType).ToArray());
+        }
+
+        [Fact]
         public void RowsAreCountedAndReportedAndAFailedRowDoesNotStopTheExport()
         {
             string fileName = Path.GetTempFileName();

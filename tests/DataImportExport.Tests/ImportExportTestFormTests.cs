@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -31,6 +32,33 @@ namespace DataImportExport.Tests
                 Assert.True((DateTime.Now.AddYears(-23) - users[0].BirthDate).Duration() < TimeSpan.FromMinutes(1));
             }
             File.Delete(fileName);
+        }
+
+        [Fact]
+        public void TestWindowOpensWhereTheGroupSeparatorIsADot()
+        {
+            string lang = Environment.GetEnvironmentVariable("LANG");
+            string lcAll = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LANG", "de_DE.UTF-8");
+            Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+            // Mono takes the installed culture from the environment when a domain starts
+            AppDomain domain = AppDomain.CreateDomain("de-DE", null, AppDomain.CurrentDomain.SetupInformation);
+            Environment.SetEnvironmentVariable("LANG", lang);
+            Environment.SetEnvironmentVariable("LC_ALL", lcAll);
+            try
+            {
+                domain.DoCallBack(CreateTestWindow);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void CreateTestWindow()
+        {
+            Assert.Equal(".", CultureInfo.InstalledUICulture.NumberFormat.NumberGroupSeparator);
+            new ImportExportTestForm().Dispose();
         }
     }
 }

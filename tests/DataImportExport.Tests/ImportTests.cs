@@ -237,12 +237,12 @@ namespace DataImportExport.Tests
         }
 
         [Fact]
-        public void SourceConvertsNumbersAndDatesWithTheChosenSeparatorsAndPattern()
+        public void SourceConvertsNumbersAndDatesWithTheChosenSeparatorsAndPatternAndKeepsTheFirstOfARepeatedColumn()
         {
             using (TestDatabase database = new TestDatabase())
             {
                 ImportSourceAdapter source;
-                string path = database.WriteFile("people.csv", "PersonId;Salary;BirthDate;Name\nP1;1.234,5;31/12/1999;\n");
+                string path = database.WriteFile("people.csv", "PersonId;Name;Salary;Name;BirthDate\nP1;;1.234,5;Ann;31/12/1999\n");
                 SchemaMapping mapping = AutoMap(database, path, out source, ";", ",", ".", "dd/MM/yyyy");
                 using (source)
                 {

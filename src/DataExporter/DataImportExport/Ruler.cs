@@ -47,9 +47,9 @@ namespace DataImportExport
 				x = ClientSize.Width - e.X - offset;
 			else
 				x = e.X - offset;
-			var newPointAt = (int) Math.Round(x / fontSize.Width);
+			var newPointAt = (int) Math.Round(x / (float) (int) fontSize.Width);
 
-			if (newPointAt >= points[points.Count - 1])
+			if (points.Count == 0 || newPointAt >= points[points.Count - 1])
 			{
 				return;
 			}
