@@ -99,20 +99,20 @@ namespace DataImportExport
 
             encodings.Sort(new EncodingComparer());
 
-            BindingSource bindingSource1 = new BindingSource();
-            bindingSource1.DataSource = encodings;
+            BindingSource encodingsBindingSource = new BindingSource();
+            encodingsBindingSource.DataSource = encodings;
 
             characterSetComboBox.DisplayMember = "DisplayName";
             characterSetComboBox.ValueMember = "DisplayName";
-            characterSetComboBox.DataSource = bindingSource1;
+            characterSetComboBox.DataSource = encodingsBindingSource;
 
-            BindingSource bindingSource2 = new BindingSource();
-            bindingSource2.DataSource = exportFields;
-            exportedFieldsListBox.DataSource = bindingSource2;
+            BindingSource exportFieldsBindingSource = new BindingSource();
+            exportFieldsBindingSource.DataSource = exportFields;
+            exportedFieldsListBox.DataSource = exportFieldsBindingSource;
 
-            BindingSource bindingSource3 = new BindingSource();
-            bindingSource3.DataSource = this.availableFields;
-            availableFieldsListBox.DataSource = bindingSource3;
+            BindingSource availableFieldsBindingSource = new BindingSource();
+            availableFieldsBindingSource.DataSource = this.availableFields;
+            availableFieldsListBox.DataSource = availableFieldsBindingSource;
 
             checkBoxExportPictures.Enabled = imageFields.Length != 0;
 

@@ -17,7 +17,7 @@ namespace DataImportExport
 
     public class FormImport : Form
     {
-        private readonly ProjectConnectionSettings projectConnecionSettings;
+        private readonly ProjectConnectionSettings projectConnectionSettings;
 
         private ImportSettingsXml importSettings;
         private string importReportDirectory;
@@ -97,7 +97,7 @@ namespace DataImportExport
 
         public FormImport(ProjectConnectionSettings proj, ImportSettingsXml importSettings, ProjectSettings userSettings)
         {
-            this.projectConnecionSettings = proj;
+            this.projectConnectionSettings = proj;
             this.importSettings = importSettings;
             this.userSettings = userSettings;
             InitializeComponent();
@@ -153,7 +153,7 @@ namespace DataImportExport
             this.checkBoxFirstLineIsHeader.Checked = importSettings.FirstLineIsHeader;
             this.characterSetComboBox.SelectedValue = importSettings.CharacterSet;
 
-            this.checkBoxEnableAccessOptimization.Enabled = this.projectConnecionSettings.DBType == DBTypes.MSAccess;
+            this.checkBoxEnableAccessOptimization.Enabled = this.projectConnectionSettings.DBType == DBTypes.MSAccess;
             if (!this.checkBoxEnableAccessOptimization.Enabled)
             {
                 this.checkBoxEnableAccessOptimization.Checked = false;
@@ -714,7 +714,7 @@ namespace DataImportExport
         {
             try
             {
-                this.targetSchema = DBHelpers.GetSchema(this.projectConnecionSettings);
+                this.targetSchema = DBHelpers.GetSchema(this.projectConnectionSettings);
 
                 if (this.IsFixedWidth)
                 {
@@ -844,7 +844,7 @@ namespace DataImportExport
                 }
 
                 IImportSource importSource = this.CreateImportSource(this.filePath);
-                IImportTarget importTarget = ImportTargetFactory.Create(this.projectConnecionSettings.DBType, this.projectConnecionSettings.ProviderName,this.projectConnecionSettings.ConnectionString, DBHelpers.ExtractTableNameFromQuery(this.projectConnecionSettings.QueryStrings[0]), this.mapping, importType, this.checkBoxEnableAccessOptimization.Checked, logger);
+                IImportTarget importTarget = ImportTargetFactory.Create(this.projectConnectionSettings.DBType, this.projectConnectionSettings.ProviderName,this.projectConnectionSettings.ConnectionString, DBHelpers.ExtractTableNameFromQuery(this.projectConnectionSettings.QueryStrings[0]), this.mapping, importType, this.checkBoxEnableAccessOptimization.Checked, logger);
                 DataImporter importer = new DataImporter(this.mapping, importSource, importTarget, importType);
 
                 string[] validationErrors = importer.ValidateSchema().Wrap().ToArray();

@@ -37,23 +37,23 @@ namespace DataImportExport
 			
 			decimalSeparatorComboBox.DisplayMember = "Key";
 			decimalSeparatorComboBox.ValueMember = "Value";
-			var bindingSource3 = new BindingSource();
-			bindingSource3.DataSource = decimalSeparators;
-			decimalSeparatorComboBox.DataSource = bindingSource3;
+			var decimalSeparatorsBindingSource = new BindingSource();
+			decimalSeparatorsBindingSource.DataSource = decimalSeparators;
+			decimalSeparatorComboBox.DataSource = decimalSeparatorsBindingSource;
 
 			thousandsSeparatorComboBox.DisplayMember = "Key";
 			thousandsSeparatorComboBox.ValueMember = "Value";
-			var bindingSource4 = new BindingSource();
-			bindingSource4.DataSource = thousandsSeparators;
-			thousandsSeparatorComboBox.DataSource = bindingSource4;
+			var thousandsSeparatorsBindingSource = new BindingSource();
+			thousandsSeparatorsBindingSource.DataSource = thousandsSeparators;
+			thousandsSeparatorComboBox.DataSource = thousandsSeparatorsBindingSource;
 
-			var bindingSource1 = new BindingSource();
-			bindingSource1.DataSource = datePattern;
+			var datePatternBindingSource = new BindingSource();
+			datePatternBindingSource.DataSource = datePattern;
 			dateFormatComboBox.DisplayMember = "Key";
 			dateFormatComboBox.ValueMember = "Value";
-			dateFormatComboBox.DataSource = bindingSource1;
+			dateFormatComboBox.DataSource = datePatternBindingSource;
 
-			var bindingSource5 = new List<object>
+			var textDelimiters = new List<object>
 			{
 				new {Key = "\"", Value = "\" (Double quote)"},
                 new {Key = "", Value = "(None)"},
@@ -61,7 +61,7 @@ namespace DataImportExport
 
 			textDelimiterComboBox.DisplayMember = "Value";
 			textDelimiterComboBox.ValueMember = "Key";
-			textDelimiterComboBox.DataSource = bindingSource5;
+			textDelimiterComboBox.DataSource = textDelimiters;
 		}
 
 		public string[] FieldDelimiters

@@ -62,14 +62,14 @@ namespace DataImportExport
             }
             else
             {
-                string[] x = this.sourceParser.ReadFields();
-                if (x == null)
+                string[] fields = this.sourceParser.ReadFields();
+                if (fields == null)
                 {
                     return null;
                 }
-                for (int i = 0; i < this.sourceColumns.Length && this.sourceFieldIndexes[i] < x.Length; i++)
+                for (int i = 0; i < this.sourceColumns.Length && this.sourceFieldIndexes[i] < fields.Length; i++)
                 {
-                    line.Add(x[this.sourceFieldIndexes[i]]);
+                    line.Add(fields[this.sourceFieldIndexes[i]]);
                 }
             }
             object[] row = line.ToArray();

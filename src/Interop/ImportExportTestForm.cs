@@ -95,10 +95,10 @@ namespace DataImportExport
             Dictionary<string, Type> properties = new Dictionary<string, Type>();
             Type type = typeof(User);
 
-            System.Reflection.PropertyInfo[] methodInfos = type.GetProperties();
-            foreach (var method in methodInfos)
+            System.Reflection.PropertyInfo[] propertyInfos = type.GetProperties();
+            foreach (var propertyInfo in propertyInfos)
             {
-                properties.Add(method.Name, method.PropertyType);
+                properties.Add(propertyInfo.Name, propertyInfo.PropertyType);
             }
 
             var selectedProperties = new List<string>(properties.Keys);
