@@ -94,8 +94,7 @@ namespace DataImportExport
             textDelimiterComboBox.ValueMember = "Key";
             textDelimiterComboBox.DataSource = textDelimiters;
 
-            EncodingInfo[] encod = Encoding.GetEncodings();
-            encodings.AddRange(encod);
+            encodings.AddRange(Encoding.GetEncodings());
 
             encodings.Sort(new EncodingComparer());
 
@@ -122,8 +121,7 @@ namespace DataImportExport
             exportWorker.DoWork += exportWorker_DoWork;
             exportWorker.RunWorkerCompleted += exportWorker_RunWorkerCompleted;
 
-            MediaType mType = MediaTypeHelpers.GetMediaType(fileName);
-            SetMediaType(mType);
+            SetMediaType(MediaTypeHelpers.GetMediaType(fileName));
         }
 
         public MediaType MediaType
@@ -152,8 +150,7 @@ namespace DataImportExport
 
         public List<string> GetSelectedFields()
         {
-            var result = new List<string>(exportFields);
-            return result;
+            return new List<string>(exportFields);
         }
 
         public Encoding Encoding
@@ -294,9 +291,7 @@ namespace DataImportExport
                 exportParameters.TextDelimiter = TextDelimiter;
             }
             exportParameters.ExportHeaderRow = ExportHeaders;
-            var fields = GetSelectedFields();
-            var selectedFields = fields.ToArray();
-            exportParameters.SelectedFields = selectedFields;
+            exportParameters.SelectedFields = GetSelectedFields().ToArray();
             exportParameters.FieldsToExport = fieldsToExport;
             exportParameters.MediaType = mediaType;
             exportParameters.ExportSelectedRowsOnly = exportSelectedRowsCheckBox.Checked;

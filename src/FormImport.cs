@@ -356,8 +356,8 @@ namespace DataImportExport
 
 
             NumberFormatInfo numberFormat = (NumberFormatInfo)CultureInfo.InstalledUICulture.NumberFormat.Clone();
-            numberFormat.NumberDecimalSeparator = this.DecimalSeparator.ToString();
-            numberFormat.NumberGroupSeparator = this.ThousandsSeparator.ToString();
+            numberFormat.NumberDecimalSeparator = this.DecimalSeparator;
+            numberFormat.NumberGroupSeparator = this.ThousandsSeparator;
             
             DateTimeFormatInfo dateTimeFormat = null;
             string datePattern = this.DatePattern;
@@ -367,9 +367,7 @@ namespace DataImportExport
                 dateTimeFormat.ShortDatePattern = datePattern;
             }
 
-            ImportSourceAdapter adapter = new ImportSourceAdapter(factory, this.mapping, numberFormat, dateTimeFormat);
-
-            return adapter;
+            return new ImportSourceAdapter(factory, this.mapping, numberFormat, dateTimeFormat);
         }
 
         public string TextDelimiter

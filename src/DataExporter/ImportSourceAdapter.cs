@@ -113,7 +113,7 @@ namespace DataImportExport
 
         private bool IsNumeric(Type type)
         {
-            bool isIt = 
+            return
                 type == typeof(int)         || 
                 type == typeof(decimal)     || 
                 type == typeof(double)      || 
@@ -123,8 +123,6 @@ namespace DataImportExport
                 type == typeof(uint)        || 
                 type == typeof(ushort)      ||
                 type == typeof(ulong);
-
-            return isIt;
         }
 
         public void Dispose()

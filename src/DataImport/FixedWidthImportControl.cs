@@ -209,9 +209,7 @@ namespace DataImportExport
         //Events
         private void dataGridView_Scroll(object sender, ScrollEventArgs e)
         {
-            ScrollOrientation scrollOrientation = e.ScrollOrientation;
-
-            if (scrollOrientation == System.Windows.Forms.ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
                 ruler.Offset = -e.NewValue;
         }
 

@@ -72,8 +72,7 @@ namespace DataImportExport
                     line.Add(fields[this.sourceFieldIndexes[i]]);
                 }
             }
-            object[] row = line.ToArray();
-            return row;
+            return line.ToArray();
         }
 
         public void Dispose()

@@ -30,8 +30,7 @@ namespace DataImportExport
         public object[] Read()
         {
             EnsureConnected();
-            bool read = reader.Read();
-            if (!read)
+            if (!reader.Read())
             {
                 return null;
             }

@@ -48,7 +48,6 @@ namespace DataImportExport
             {
                 OpenConnection();
                 DbCommand selCommand = conn.CreateCommand();
-                DataTable dtSchema = new DataTable();
                 selCommand.CommandType = CommandType.Text;
                 selCommand.CommandText = "SELECT * FROM " + QuoteName(this.tableName);
                 using (DbDataAdapter adap = this.provider.GetDataAdapter(selCommand))
@@ -123,8 +122,7 @@ namespace DataImportExport
                     atLeastOneMappedColumnIsPK = true;
                 }
             }
-            bool result = allPKMapped && atLeastOneMappedColumnIsPK;
-            return result;
+            return allPKMapped && atLeastOneMappedColumnIsPK;
         }
 
         private void ReadPKs(DbConnection conn)
@@ -298,8 +296,7 @@ namespace DataImportExport
 
         public static string EscapeColumnName(string columnName)
         {
-            string name = columnName.Replace(' ', '_');
-            return name;
+            return columnName.Replace(' ', '_');
         }
 
         public ImportRowAction ImportRow(object[] row)
@@ -309,8 +306,7 @@ namespace DataImportExport
             {
                 ValidateRowKey(key);
             }
-            ImportRowAction importMode = ImportRowAction.Unknown;
-            importMode = GetImportMode(key);
+            ImportRowAction importMode = GetImportMode(key);
             if (importMode == ImportRowAction.Insert)
             {
                 return InsertRow(row);
@@ -488,9 +484,7 @@ namespace DataImportExport
 
         private bool IsAutoInc(string columnName)
         {
-            DataColumn c = this.dtSchema.Columns[columnName];
-            bool b = c.AutoIncrement;
-            return b;
+            return this.dtSchema.Columns[columnName].AutoIncrement;
         }
 
         public bool RequiresSourceToBeSorted

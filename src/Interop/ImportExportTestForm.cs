@@ -49,8 +49,7 @@ namespace DataImportExport
             List<string[]> exportData = new List<string[]>();
             foreach (var item in data)
             {
-                string[] itemData = GetData(item);
-                exportData.Add(itemData);
+                exportData.Add(GetData(item));
             }
 
             List<string> header = new List<string>();
