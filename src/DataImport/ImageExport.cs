@@ -71,61 +71,68 @@ namespace DataImportExport
 
             errors = new List<string>();
             exportedCount = 0;
+            List<string> rowErrors = errors;
+            int rowsExported = 0;
 
             int totalRows = exportWindow.DataGridView.Rows.Count;
             double progress = 0;
             double percentStep = (double)100 / totalRows;
 
             NotifyExportProgressChanged(0);
-            foreach (DataGridViewRow row in exportWindow.DataGridView.Rows)
+            for (int rowIndex = 0; rowIndex < totalRows; rowIndex++)
             {
-                if (row.Cells[parameters.ImageOriginalNamesColumn] != null && row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue != null && !string.IsNullOrEmpty(row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue.ToString()))
+                exportWindow.DataGridView.Invoke((MethodInvoker)delegate()
                 {
-                    string originalImageFileName = row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue.ToString();
-                    if (!IsFullName(originalImageFileName))
-                        originalImageFileName = Path.Combine(parameters.ImageOriginalDir, originalImageFileName);
-
-                    if (File.Exists(originalImageFileName))
+                    DataGridViewRow row = exportWindow.DataGridView.Rows[rowIndex];
+                    if (row.Cells[parameters.ImageOriginalNamesColumn] != null && row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue != null && !string.IsNullOrEmpty(row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue.ToString()))
                     {
-                        string exportImageName;
-                        string GUID;
+                        string originalImageFileName = row.Cells[parameters.ImageOriginalNamesColumn].FormattedValue.ToString();
+                        if (!IsFullName(originalImageFileName))
+                            originalImageFileName = Path.Combine(parameters.ImageOriginalDir, originalImageFileName);
 
-                        if (ImageNameCombiner.CreateAutoImageName(out exportImageName, row, dataSourceProperties, dataSourceFilter, out GUID))
+                        if (File.Exists(originalImageFileName))
                         {
-                            try
+                            string exportImageName;
+                            string GUID;
+
+                            if (ImageNameCombiner.CreateAutoImageName(out exportImageName, row, dataSourceProperties, dataSourceFilter, out GUID))
                             {
-                                exportImageName = Path.Combine(parameters.ImageTargetDir, exportImageName);
-                                File.Copy(originalImageFileName, exportImageName, true);
-                                row.Cells[parameters.ImageExportNamesColumn].Value = Path.GetFileName(exportImageName);
-                                exportedCount++;
+                                try
+                                {
+                                    exportImageName = Path.Combine(parameters.ImageTargetDir, exportImageName);
+                                    File.Copy(originalImageFileName, exportImageName, true);
+                                    row.Cells[parameters.ImageExportNamesColumn].Value = Path.GetFileName(exportImageName);
+                                    rowsExported++;
+                                }
+                                catch (Exception ex)
+                                {
+                                    rowErrors.Add(ex.Message);
+                                    row.Cells[parameters.ImageExportNamesColumn].Value = string.Empty;
+                                    row.ErrorText = string.Format("Failed to export Image. Exception: {0}", ex.Message);
+                                }
                             }
-                            catch (Exception ex)
+                            else
                             {
-                                errors.Add(ex.Message);
+                                rowErrors.Add("Failed to export Image. Values for file name are missing");
                                 row.Cells[parameters.ImageExportNamesColumn].Value = string.Empty;
-                                row.ErrorText = string.Format("Failed to export Image. Exception: {0}", ex.Message);
+                                row.ErrorText = "Failed to export Image. Values for file name are missing";
                             }
                         }
                         else
                         {
-                            errors.Add("Failed to export Image. Values for file name are missing");
+                            exportWindow.IncrementMissingCounter();
+                            rowErrors.Add("Failed to export Image. File could not be found");
                             row.Cells[parameters.ImageExportNamesColumn].Value = string.Empty;
-                            row.ErrorText = "Failed to export Image. Values for file name are missing";
+                            row.ErrorText = "Failed to export Image. File could not be found";
                         }
                     }
-                    else
-                    {
-                        exportWindow.IncrementMissingCounter();
-                        errors.Add("Failed to export Image. File could not be found");
-                        row.Cells[parameters.ImageExportNamesColumn].Value = string.Empty;
-                        row.ErrorText = "Failed to export Image. File could not be found";
-                    }
-                }
+                });
 
                 progress += percentStep;
                 NotifyExportProgressChanged((int)progress);
             }
 
+            exportedCount = rowsExported;
             NotifyExportProgressChanged(100);
         }
 

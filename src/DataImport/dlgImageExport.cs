@@ -95,7 +95,7 @@ namespace DataImportExport
         }
 
         /// <summary>
-        /// Counts a missing photo; called from the export's worker thread
+        /// Counts a missing photo
         /// </summary>
         public void IncrementMissingCounter()
         {

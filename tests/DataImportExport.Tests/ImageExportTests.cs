@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Common;
 using Xunit;
@@ -56,6 +58,8 @@ namespace DataImportExport.Tests
                     bool started = false;
                     bool finished = false;
                     string missing = null;
+                    List<int> writingThreads = new List<int>();
+                    ((DataTable)grid.DataSource).ColumnChanged += (o, e) => writingThreads.Add(Thread.CurrentThread.ManagedThreadId);
 
                     Modal.Run(() => form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(button => button.Text == "Export images...").PerformClick(), forms =>
                     {
@@ -83,6 +87,7 @@ namespace DataImportExport.Tests
                     Assert.Equal("Failed to export Image. Values for file name are missing", grid.Rows[2].ErrorText);
                     Assert.Equal("Failed to export Image. File could not be found", grid.Rows[3].ErrorText);
                     Assert.Equal("Missing photos: 1", missing);
+                    Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, writingThreads.Distinct());
                     Assert.Equal(new[] { "P001|Doe_John.png", "P002|Roe_Jane.png", "P003|", "P004|" }, database.Query("PersonId, Ext"));
                 }
             }
