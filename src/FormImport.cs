@@ -650,7 +650,7 @@ namespace DataImportExport
             }
 
             this.textBoxFilePath.Text = this.filePath;
-            LoadMappings(importSettings.Mapping); // must be done AFTER calling LoadSchema
+            LoadMappings(this.mapping == null ? importSettings.Mapping : this.mapping.ToXML()); // must be done AFTER calling LoadSchema
             UpdateUIMapping();
             UpdateUIPreview();
 
@@ -987,7 +987,7 @@ namespace DataImportExport
 
         private void dataImporter_Stopped(object sender, ComponentOperationEventArgs e)
         {
-            ((IDisposable)this.dataImporter.Logger).Dispose();
+            ((IDisposable)((DataImporter)sender).Logger).Dispose();
             this.BeginInvoke((MethodInvoker)delegate()
             {
                 this.progressBar.Style = ProgressBarStyle.Blocks;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using BLM;
 using Common;
@@ -50,6 +51,11 @@ namespace DataImportExport.Tests
                         if (step == 0)
                         {
                             Click(form, "Auto Map");
+                            ComboBox characterSet = All(form).OfType<ComboBox>().Single(combo => combo.Name == "characterSetComboBox");
+                            form.BeginInvoke((MethodInvoker)delegate()
+                            {
+                                characterSet.SelectedItem = characterSet.Items.Cast<EncodingInfo>().First(info => info.CodePage == 20127);
+                            });
                             Click(form, "Import");
                             step = 1;
                         }
