@@ -161,7 +161,7 @@ namespace DataImportExport
                     DisposeExistingData();
 
                     this.dataGridView.DataSource = value;
-                    ruler.Offset = dataGridView.HorizontalScrollingOffset;
+                    ruler.Offset = -dataGridView.HorizontalScrollingOffset;
                 }
             }
         }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using BLM;
 using Xunit;
@@ -37,6 +39,17 @@ namespace DataImportExport.Tests
             }
         }
 
+        private static DataTable Wide()
+        {
+            DataTable table = new DataTable();
+            for (int i = 0; i < 30; i++)
+            {
+                table.Columns.Add("Column" + i);
+            }
+            table.Rows.Add();
+            return table;
+        }
+
         [Fact]
         public void ColumnWidthsFollowTheRulerPoints()
         {
@@ -56,6 +69,13 @@ namespace DataImportExport.Tests
                 Assert.Equal(new[] { 4, 26 }, control.ColumnWidths);
                 Assert.Equal(2, control.Columns.Count);
                 Assert.Equal(2, changes);
+
+                DataGridView grid = control.Controls.OfType<DataGridView>().Single();
+                control.DataSource = Wide();
+                grid.HorizontalScrollingOffset = 50;
+                control.DataSource = Wide();
+                Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+                Assert.Equal(-grid.HorizontalScrollingOffset, control.Ruler.Offset);
             }
         }
 
