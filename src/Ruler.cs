@@ -172,6 +172,7 @@ namespace DataImportExport
 							Font = font
 						};
 						drawer.Draw();
+						drawer.Dispose();
 					}
 					g.DrawImage(b, 0, 0);
 
@@ -187,6 +188,10 @@ namespace DataImportExport
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				font.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -1,9 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 namespace DataImportExport
 {
-	public class RulerDrawer
+	public class RulerDrawer : IDisposable
 	{
 		private readonly Graphics g;
 		private readonly List<int> points;
@@ -33,6 +34,11 @@ namespace DataImportExport
 			DrawTicks();
 			DrawPoints();
 			DrawMouseLocation();
+		}
+
+		public void Dispose()
+		{
+			blackDot.Dispose();
 		}
 
 		void InitDrawing()

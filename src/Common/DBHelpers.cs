@@ -19,6 +19,8 @@ namespace Common
         {
             DataTable table = new DataTable();
             using (DbDataAdapter adapter = CreateDataAdapter(settings))
+            using (adapter.SelectCommand.Connection)
+            using (adapter.SelectCommand)
             {
                 adapter.FillSchema(table, SchemaType.Source);
             }

@@ -10,6 +10,12 @@ namespace DataImportExport
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.defaultStyle.Font.Dispose();
+                this.disabledStyle.Font.Dispose();
+                this.headerRowStyle.Font.Dispose();
+            }
             base.Dispose(disposing);
         }
 
