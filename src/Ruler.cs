@@ -161,7 +161,7 @@ namespace DataImportExport
 				{
 					using (var g2 = Graphics.FromImage(b))
 					{
-						var drawer = new RulerDrawer(g2, points)
+						using (var drawer = new RulerDrawer(g2, points)
 						{
 							IsRightToLeft = RightToLeft == RightToLeft.Yes,
 							Width = ClientSize.Width,
@@ -170,9 +170,10 @@ namespace DataImportExport
 							MouseX = mouseLocation.X,
 							IsMouseOver = isMouseOver,
 							Font = font
-						};
-						drawer.Draw();
-						drawer.Dispose();
+						})
+						{
+							drawer.Draw();
+						}
 					}
 					g.DrawImage(b, 0, 0);
 
